@@ -83,7 +83,6 @@ namespace Cryptographys
             {
                 string ConnectionString = Convert.ToString(ConfigurationSettings.AppSettings["ConnectionString"]);
                 string connString = Cryptography.Decrypt(ConnectionString, "ENCRYPTION_KEY_PLACEHOLDER");
-                connString = "Data Source=db-server.example;Initial Catalog=RenveLioV2.7;User ID=sa;Pwd=YOUR_PASSWORD;";
                 return connString;
             }
             catch (Exception e)
