@@ -33,7 +33,7 @@ namespace Tests
         public void SignInPullsTheEventLogPageAndPrintsEachDatetime()
         {
             // 002 asks for limit 100 from offset 100: of the stand-in's 105 events, 101 to 105 come back.
-            string output = Run("1", o => o.Contains("2026-11-27T17:05:00.00Z2026-11-28T08:06:00.00Z"));
+            string output = Run("1", o => o.Contains("\"id\":\"105\""));
             Assert.Contains("Succeeded to retireve log from 1970-01-01 to ", output);
             Assert.Contains("2026-11-27T08:02:00.00Z2026-11-27T11:03:00.00Z2026-11-27T14:04:00.00Z2026-11-27T17:05:00.00Z2026-11-28T08:06:00.00Z", output);
             Assert.DoesNotContain("2026-11-26T17:05:00.00Z", output.Substring(output.LastIndexOf("}]}")));

@@ -57,7 +57,7 @@ namespace Tests
                 Thread.Sleep(500);
                 for (int i = 0; i < 3 && !process.HasExited; i++)
                 {
-                    process.StandardInput.Write("x");
+                    process.StandardInput.Write("\r");
                     process.StandardInput.Flush();
                     process.WaitForExit(1000);
                 }

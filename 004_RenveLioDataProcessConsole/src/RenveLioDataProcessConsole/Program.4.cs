@@ -24,6 +24,7 @@ namespace RenveLioDataProcessConsole
         DataFunction objDatafunction = new DataFunction();
         string gstrDefaultMonthClosureDate = string.Empty;
         int gintCompanyId = 0;
+        string gstrCompanyId = string.Empty;
         string gStrOverTimeStatus = string.Empty;
 
         #region Permission
@@ -346,6 +347,7 @@ namespace RenveLioDataProcessConsole
         /// </summary>
         public static void WriteErrorToEventLog(string applicationName, string msg)
         {
+            DataFunction.WriteErrorToEventLog(applicationName, msg);
         }
 
         #region LeaveProcess

@@ -29,7 +29,6 @@ namespace RenvelioDataProcess
         public DataFunction()
         {
             strDecryptedString = Cryptographys.Cryptography.GetDecryptedConnectionString();
-            strDecryptedString = "Provider=SQLOLEDB.1;Data Source=db-server.example;Initial Catalog=RenveLioV2.7;User ID=sa;Pwd=YOUR_PASSWORD;";
             
         }
 
