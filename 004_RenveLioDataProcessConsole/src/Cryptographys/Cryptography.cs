@@ -48,6 +48,15 @@ namespace Cryptographys
         }
 
         /// <summary>
+        /// Decrypt for a device-database connection string kept encrypted; an empty key stands
+        /// for the key the product's own connection string is kept with.
+        /// </summary>
+        public static string Decrypt_BioStar(string stringToDecrypt, string sEncryptionKey)
+        {
+            return Decrypt(stringToDecrypt, sEncryptionKey == "" ? "ENCRYPTION_KEY_PLACEHOLDER" : sEncryptionKey);
+        }
+
+        /// <summary>
         /// Reverse of Decrypt with the same key rule and IV: the UTF-8 bytes are DES-encrypted and
         /// returned as Base64, so Decrypt(Encrypt(s, k), k) gives back s.
         /// </summary>
