@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Data;
-using EventArguments;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 public class AttandanceCodeEventData

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Data;
-using EventArguments;
 using System.Data.Sql;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 
 
-using TA_DAL.TAReportsTableAdapters;
 using DataAccessLayer;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;

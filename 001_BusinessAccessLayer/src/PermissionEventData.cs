@@ -9,8 +9,6 @@ using System.Data.SqlClient;
 using System.Web.Hosting;
 using System.Web.UI;
 using System.Web;
-using BusinessAccessLayer.BusinessHandler;
-using BusinessAccessLayer.BusinessEntity;
 using Cryptographys;
 
     /// <summary>

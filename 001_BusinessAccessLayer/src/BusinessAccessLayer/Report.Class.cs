@@ -1,5 +1,3 @@
-namespace BusinessAccessLayer
-{
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -580,4 +578,3 @@ namespace BusinessAccessLayer
 
 
     }
-}
