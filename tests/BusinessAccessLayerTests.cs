@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using BusinessAccessLayer;
 using Xunit;
 
@@ -9,6 +10,22 @@ namespace Tests
     /// </summary>
     public class BusinessAccessLayerTests
     {
+        [Fact]
+        public void TheExampleReachesTheConfiguredDatabaseFromEachArea()
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + ConsoleRun.Dir("BusinessAccessLayerExample.exe") + "\"");
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            string output;
+            using (Process process = Process.Start(info))
+            {
+                output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+            foreach (string job in new[] { "Employees: active employees", "Calendar: latest holiday", "Reports: organisation levels", "Integrations: Zoho settings" })
+                Assert.Contains(job + ": SqlException: ", output);
+        }
+
         [Fact]
         public void EncryptionGivesBackTheTextWithTheSamePasswordOnly()
         {

@@ -20,6 +20,8 @@ public class BindDropDowns
 
    public void BindingDropDowns(DropDownList dropdownCat, DropDownList dropdownType, DropDownList dropdownShift,DropDownList dropdownDesignation)
     {
+        rm = new ResourceManager(Convert.ToString(HttpContext.Current.Session["Session_ActiveLanguage"]), System.Reflection.Assembly.Load("App_GlobalResources"));
+        ci = System.Threading.Thread.CurrentThread.CurrentCulture;
         EmployeeEventData ObjgetData = new EmployeeEventData();
      ShiftEvenData objshift = new ShiftEvenData();
      DataSet ds = new DataSet();
