@@ -36,7 +36,7 @@ namespace Tests
             string output = Run("1", o => o.Contains("\"id\":\"105\""));
             Assert.Contains("Succeeded to retireve log from 1970-01-01 to ", output);
             Assert.Contains("2026-11-27T08:02:00.00Z2026-11-27T11:03:00.00Z2026-11-27T14:04:00.00Z2026-11-27T17:05:00.00Z2026-11-28T08:06:00.00Z", output);
-            Assert.DoesNotContain("2026-11-26T17:05:00.00Z", output.Substring(output.LastIndexOf("}]}")));
+            Assert.DoesNotContain("\"id\":\"100\"", output);
         }
 
         [Fact]
