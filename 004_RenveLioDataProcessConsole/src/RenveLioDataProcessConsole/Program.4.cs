@@ -343,7 +343,7 @@ namespace RenveLioDataProcessConsole
 
         /// <summary>
         /// Unqualified WriteErrorToEventLog calls inside Program bind to this static method, not to
-        /// DataFunction.WriteErrorToEventLog.
+        /// DataFunction.WriteErrorToEventLog, to which it hands the message on.
         /// </summary>
         public static void WriteErrorToEventLog(string applicationName, string msg)
         {
