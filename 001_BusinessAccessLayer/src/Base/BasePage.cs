@@ -53,7 +53,7 @@ namespace Base
                     {
                         if (dsGetRowsCountInTable.Tables[0].Rows.Count > 0)
                         {
-                            if (dsGetRowsCountInTable.Tables[0].Rows[0]["Rows"] != System.DBNull.Value && Convert.ToInt16(dsGetRowsCountInTable.Tables[0].Rows[0]["Rows"]) > 0)
+                            if (dsGetRowsCountInTable.Tables[0].Rows[0]["Rows"] != System.DBNull.Value && Convert.ToInt64(dsGetRowsCountInTable.Tables[0].Rows[0]["Rows"]) > 0)
                             {
                                 return;
                             }
@@ -72,7 +72,7 @@ namespace Base
                         {
                             for (int i = 0; i < dsGetRowsCountAllTables.Tables[0].Rows.Count; i++)
                             {
-                                if (dsGetRowsCountAllTables.Tables[0].Rows[i]["Rows"] != System.DBNull.Value && Convert.ToInt16(dsGetRowsCountAllTables.Tables[0].Rows[i]["Rows"]) == 0)
+                                if (dsGetRowsCountAllTables.Tables[0].Rows[i]["Rows"] != System.DBNull.Value && Convert.ToInt64(dsGetRowsCountAllTables.Tables[0].Rows[i]["Rows"]) == 0)
                                 {
                                     string strModule = "";
                                     string strPage = "";
