@@ -299,7 +299,7 @@ namespace BusinessAccessLayer
             {
                 if (serviceUrl.Contains("=" + destinationKey))
                 {
-                    serviceUrl = serviceUrl.Replace(destinationKey, MobNo);
+                    serviceUrl = serviceUrl.Replace("=" + destinationKey, "=" + MobNo);
                 }
 
                 if (SMSTemplate.Contains("{User Name}"))
@@ -309,7 +309,7 @@ namespace BusinessAccessLayer
 
                 if (serviceUrl.Contains("=" + messageKey))
                 {
-                    serviceUrl = serviceUrl.Replace("=" + messageKey, "=" + SMSTemplate);
+                    serviceUrl = serviceUrl.Replace("=" + messageKey, "=" + Uri.EscapeDataString(SMSTemplate));
                 }
 
                 DataTable whiteListTable = new DataTable();
@@ -326,12 +326,21 @@ namespace BusinessAccessLayer
                 HttpWebRequest requestInside = (HttpWebRequest)WebRequest.Create(serviceUrl.ToString());
                 requestInside.Method = "GET";
                 HttpWebResponse responsed = (HttpWebResponse)requestInside.GetResponse();
-                StreamReader m_loReader = new StreamReader(responsed.GetResponseStream());
-                string resultsed = m_loReader.ReadToEnd();
-                string statusDescription = responsed.StatusDescription;
-                m_loReader.Close();
-                m_loReader.Dispose();
-                responsed.Close();
+                StreamReader m_loReader = null;
+                try
+                {
+                    m_loReader = new StreamReader(responsed.GetResponseStream());
+                    string resultsed = m_loReader.ReadToEnd();
+                    string statusDescription = responsed.StatusDescription;
+                }
+                finally
+                {
+                    if (m_loReader != null)
+                    {
+                        m_loReader.Close();
+                    }
+                    responsed.Close();
+                }
                 responsed = null;
 
                 InsertLogDetails(TemplateName, ReceiversID, employeeID, true, SMSTemplate, "Fine");
