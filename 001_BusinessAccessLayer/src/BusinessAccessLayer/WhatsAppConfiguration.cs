@@ -450,10 +450,16 @@ namespace BusinessAccessLayer
                 DataSet ds = new DataSet();
                 System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter();
                 da.SelectCommand = GetDataCommand(sql, param);
-                da.Fill(ds);
-                da.SelectCommand.Connection.Close();
-                da.SelectCommand.Dispose();
-                da.Dispose();
+                try
+                {
+                    da.Fill(ds);
+                }
+                finally
+                {
+                    da.SelectCommand.Connection.Close();
+                    da.SelectCommand.Dispose();
+                    da.Dispose();
+                }
                 return ds;
             }
             catch (Exception ex)
