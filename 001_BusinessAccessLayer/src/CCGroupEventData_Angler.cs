@@ -75,7 +75,8 @@ public class CCGroupEventData_Angler
         {
             string ConnectionSQLClient = string.Empty;
             ConnectionSQLClient = Cryptographys.Cryptography.GetDecryptedConnectionString(); ;
-            SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock);
+            using (SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock))
+            {
             sbc.DestinationTableName = "TA_Tbl_CCGroup_Planned";
 
             sbc.ColumnMappings.Clear();
@@ -88,6 +89,7 @@ public class CCGroupEventData_Angler
             timer.Start();
             sbc.WriteToServer(dtPlannedCC);
             timer.Stop();
+            }
         }
         catch (Exception ex)
         {
@@ -102,7 +104,8 @@ public class CCGroupEventData_Angler
         {
             string ConnectionSQLClient = string.Empty;
             ConnectionSQLClient = Cryptographys.Cryptography.GetDecryptedConnectionString(); ;
-            SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock);
+            using (SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock))
+            {
             sbc.DestinationTableName = "TA_Tbl_CCGroup_UnPlanned";
 
             sbc.ColumnMappings.Clear();
@@ -115,6 +118,7 @@ public class CCGroupEventData_Angler
             timer.Start();
             sbc.WriteToServer(dtUnPlannedCC);
             timer.Stop();
+            }
         }
         catch (Exception ex)
         {
@@ -129,7 +133,8 @@ public class CCGroupEventData_Angler
         {
             string ConnectionSQLClient = string.Empty;
             ConnectionSQLClient = Cryptographys.Cryptography.GetDecryptedConnectionString(); ;
-            SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock);
+            using (SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock))
+            {
             sbc.DestinationTableName = "TA_Tbl_CCGroup_Others";
 
             sbc.ColumnMappings.Clear();
@@ -142,6 +147,7 @@ public class CCGroupEventData_Angler
             timer.Start();
             sbc.WriteToServer(dtOtherCC);
             timer.Stop();
+            }
         }
         catch (Exception ex)
         {
@@ -155,7 +161,8 @@ public class CCGroupEventData_Angler
         {
             string ConnectionSQLClient = string.Empty;
             ConnectionSQLClient = Cryptographys.Cryptography.GetDecryptedConnectionString(); ;
-            SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock);
+            using (SqlBulkCopy sbc = new SqlBulkCopy(ConnectionSQLClient, SqlBulkCopyOptions.TableLock))
+            {
             sbc.DestinationTableName = "TA_Tbl_CCGroup_ODApproval";
 
             sbc.ColumnMappings.Clear();
@@ -168,6 +175,7 @@ public class CCGroupEventData_Angler
             timer.Start();
             sbc.WriteToServer(dtODCC);
             timer.Stop();
+            }
         }
         catch (Exception ex)
         {
