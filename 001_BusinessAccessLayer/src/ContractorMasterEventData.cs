@@ -148,7 +148,7 @@ public class ContractorMasterEventData
         }
         catch (Exception)
         {
-
+            throw;
         }
     }
 
