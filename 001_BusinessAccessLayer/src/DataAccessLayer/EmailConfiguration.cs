@@ -545,10 +545,16 @@ namespace DataAccessLayer
                 DataSet ds = new DataSet();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 adpt.SelectCommand = GetDataCommand(sql, param);
-                adpt.Fill(ds);
-                adpt.SelectCommand.Connection.Close();
-                adpt.SelectCommand.Dispose();
-                adpt.Dispose();
+                try
+                {
+                    adpt.Fill(ds);
+                }
+                finally
+                {
+                    adpt.SelectCommand.Connection.Close();
+                    adpt.SelectCommand.Dispose();
+                    adpt.Dispose();
+                }
                 return ds;
             }
             catch (Exception e)
