@@ -118,7 +118,8 @@ public class Email_Triggering
             GetmailServerDetails();
             if (emailFrom != "" && strHost != "" && strSMTPPort != "")
             {
-                MailMessage mail = new MailMessage();
+                using (MailMessage mail = new MailMessage())
+                {
                 System.Net.Mime.ContentType mimeType = new System.Net.Mime.ContentType("text/plain");
                 System.Net.Mime.ContentType mimeTypeHtml = new System.Net.Mime.ContentType("text/html");
                 AlternateView htmlView = null;
@@ -129,7 +130,8 @@ public class Email_Triggering
                 mail.Subject = subject;
                 htmlView = System.Net.Mail.AlternateView.CreateAlternateViewFromString(mail.Body, mimeTypeHtml);
                 mail.AlternateViews.Add(htmlView);
-                SmtpClient smtp = new SmtpClient(strSMTPPort, Convert.ToInt32(strSMTPPort));
+                using (SmtpClient smtp = new SmtpClient(strSMTPPort, Convert.ToInt32(strSMTPPort)))
+                {
                 smtp.Host = strHost;
                 smtp.Port = Convert.ToInt32(strSMTPPort);
                 if (Convert.ToString(strMailAuthentication).ToLower() == "true")
@@ -163,6 +165,8 @@ public class Email_Triggering
                 {
                     smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
                     smtp.Send(mail);
+                }
+                }
                 }
             }
             else
