@@ -50,6 +50,7 @@ public class EmployeeEventData
         }
         catch (Exception)
         {
+            throw;
         }
         finally
         {
@@ -561,6 +562,7 @@ public class EmployeeEventData
         }
         catch
         {
+            throw;
         }
 
         return count;
@@ -808,6 +810,7 @@ public class EmployeeEventData
         }
         catch
         {
+            throw;
         }
         return ds;
     }
@@ -852,6 +855,7 @@ public class EmployeeEventData
         }
         catch
         {
+            throw;
         }
     }
 
@@ -1469,6 +1473,7 @@ public class EmployeeEventData
         }
         catch (Exception)
         {
+            throw;
         }
     }
 
@@ -1538,6 +1543,7 @@ public class EmployeeEventData
         }
         catch
         {
+            throw;
         }
     }
     #endregion
