@@ -124,6 +124,7 @@ public class Geofencing
     public bool CheckDuplicateLandmarkName(string locationname)
     {
         DataSet LoginCheckDataSet = new DataSet();
+        count = 0;
         LoginCheckDataSet = dbCon.ExecuteDataSet("Proc_TA_LocationNameExists", locationname);
 
         if (LoginCheckDataSet.Tables.Count > 0 && LoginCheckDataSet.Tables[0].Rows.Count > 0)
