@@ -247,7 +247,7 @@ public partial class GetReports
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_rptEmployeeSchedule "
-                , dtFromDate, dtToDate, "", shift, empName ,levId);
+                , dtFromDate, dtToDate, empId, shift, empName ,levId);
         }
         catch (Exception ex)
         {
@@ -348,7 +348,7 @@ public partial class GetReports
          }
          catch (Exception)
          {
-             
+             throw;
          }
          return ds;
      }
