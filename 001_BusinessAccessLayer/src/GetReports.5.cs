@@ -346,6 +346,7 @@ public partial class GetReports
             db_Con.AddInParameter(dbCom, "@employeeType", DbType.Int32, employeeType);
             db_Con.AddInParameter(dbCom, "@UserGroupName", DbType.String, userGroupName);
             db_Con.AddInParameter(dbCom, "@GradeLevel", DbType.String, gradeLevel);
+            db_Con.AddInParameter(dbCom, "@EmpSwipeCard", DbType.String, strSwipeCard);
             db_Con.AddInParameter(dbCom, "@ParentId", DbType.Int16, ParentId);
             db_Con.AddInParameter(dbCom, "@DesignationID", DbType.Int32, DesignationId);
             db_Con.AddInParameter(dbCom, "@Gender", DbType.String, Gender);
