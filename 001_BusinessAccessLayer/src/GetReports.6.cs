@@ -146,7 +146,7 @@ public partial class GetReports
             db_Con.AddInParameter(dbcmd, "@DesignationID", DbType.Int32, DesignationId);
             db_Con.AddInParameter(dbcmd, "@Gender", DbType.String, Gender);
             db_Con.AddInParameter(dbcmd, "@ShiftId", DbType.Int16, shftId);
-            db_Con.AddInParameter(dbcmd, "@EmpAutoID", DbType.Int16, EmpAutoID);
+            db_Con.AddInParameter(dbcmd, "@EmpAutoID", DbType.Int32, EmpAutoID);
             db_Con.LoadDataSet(dbcmd, dtst, "Table");
         }
         catch (Exception E)
@@ -181,8 +181,8 @@ public partial class GetReports
             db_Con.AddInParameter(dbcmd, "@ParentId", DbType.Int16, ParentId);
             db_Con.AddInParameter(dbcmd, "@DesignationID", DbType.Int32, DesignationId);
             db_Con.AddInParameter(dbcmd, "@Gender", DbType.String, Gender);
-            db_Con.AddInParameter(dbcmd, "@EmpAutoID", DbType.Int16, EmpAutoID);
-            db_Con.AddInParameter(dbcmd, "@EmpSwipeCard", DbType.String, EmployeeId);
+            db_Con.AddInParameter(dbcmd, "@EmpAutoID", DbType.Int32, EmpAutoID);
+            db_Con.AddInParameter(dbcmd, "@EmpSwipeCard", DbType.String, strSwipeCard);
             db_Con.LoadDataSet(dbcmd, dtst, "Table");
 
         }
@@ -707,21 +707,7 @@ public partial class GetReports
     #region Methods to get Data Set
     public DataSet GetDatSet(string sql, Hashtable param)
     {
-        DataSet data = new DataSet();
-        try
-        {
-            System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter();
-            adapter.SelectCommand = GetDataCommand(sql, param);
-            adapter.Fill(data);
-            adapter.SelectCommand.Connection.Close();
-            adapter.SelectCommand.Dispose();
-            adapter.Dispose();
-            return data;
-        }
-        catch (Exception)
-        {
-        }
-        return data;
+        return GetDataSet(sql, param);
     }
 
     public static DataSet GetDataSet(string sql, Hashtable param)
@@ -731,10 +717,16 @@ public partial class GetReports
             DataSet data = new DataSet();
             System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter();
             adapter.SelectCommand = GetDataCommand(sql, param);
-            adapter.Fill(data);
-            adapter.SelectCommand.Connection.Close();
-            adapter.SelectCommand.Dispose();
-            adapter.Dispose();
+            try
+            {
+                adapter.Fill(data);
+            }
+            finally
+            {
+                adapter.SelectCommand.Connection.Close();
+                adapter.SelectCommand.Dispose();
+                adapter.Dispose();
+            }
 
             return data;
         }
