@@ -99,7 +99,7 @@ public partial class GetReports
             db_Con.AddInParameter(com, "@DesignationID", DbType.Int32, DesignationId);
             db_Con.AddInParameter(com, "@Gender", DbType.String, Gender);
             db_Con.AddInParameter(com, "@SHIFT", DbType.Int16, shftId);
-            db_Con.AddInParameter(com, "@EmpAutoID", DbType.Int16, EmpAutoID);
+            db_Con.AddInParameter(com, "@EmpAutoID", DbType.Int32, EmpAutoID);
             db_Con.LoadDataSet(com, ds, "Table");
         }
         catch (Exception ex)
