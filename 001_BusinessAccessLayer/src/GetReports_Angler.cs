@@ -104,8 +104,9 @@ public partial class GetReports
             dbCom.CommandTimeout = 0;
             result = db_Con.ExecuteDataSet(dbCom);
         }
-        catch (Exception)
+        catch (Exception e)
         {
+            throw e;
         }
         return result;
     }
