@@ -313,9 +313,9 @@ public class HolidayEventData
             CheckCount = dbCon.ExecuteDataSet("Proc_TA_CheckHolidays_GlobalDate",
                                        new object[] { fromDate, toDate, mode, holidayId });
         }
-        catch
+        catch (Exception ex)
         {
-            return CheckCount;
+            throw ex;
         }
 
         return CheckCount;
