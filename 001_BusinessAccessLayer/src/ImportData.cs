@@ -51,6 +51,8 @@ public class ImportData
 
             objConn.Open();
 
+            using (objConn)
+            {
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
             foreach (DataRow schemaRow in dbSchema.Rows)
@@ -67,6 +69,7 @@ public class ImportData
 
             objConn.Close();
             return ds;
+            }
         }
         catch (Exception ex)
         {
@@ -89,6 +92,8 @@ public class ImportData
             
             objConn.Open();
 
+            using (objConn)
+            {
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
             foreach (DataRow schemaRow in dbSchema.Rows)
@@ -105,6 +110,7 @@ public class ImportData
 
             objConn.Close();
             return ds1;
+            }
         }
         catch (Exception ex)
         {
@@ -126,6 +132,8 @@ public class ImportData
 
             objConn.Open();
 
+            using (objConn)
+            {
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
 
             foreach (DataRow schemaRow in dbSchema.Rows)
@@ -142,6 +150,7 @@ public class ImportData
 
             objConn.Close();
             return ds1;
+            }
         }
         catch (Exception ex)
         {
@@ -240,6 +249,8 @@ public class ImportData
             {
                 objConn.Open();
             }
+            using (objConn)
+            {
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
             foreach (DataRow schemaRow in dbSchema.Rows)
             {
@@ -255,6 +266,7 @@ public class ImportData
 
             objConn.Close();
             return ds;
+            }
         }
         catch (Exception ex)
         {
@@ -294,6 +306,7 @@ public class ImportData
         {
             Check = "False";
         }
+        objConn.Close();
         return Check;
     }
 
@@ -314,6 +327,8 @@ public class ImportData
             objConn.Open();
 
 
+            using (objConn)
+            {
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
             foreach (DataRow schemaRow in dbSchema.Rows)
             {
@@ -328,6 +343,7 @@ public class ImportData
 
             objConn.Close();
             return ds;
+            }
         }
         catch (Exception ex)
         {
