@@ -1263,8 +1263,8 @@ public class LeaveApplicationEventData
 
     public void ShowAlert(String message)
     {
-        string cleanMessage = message.Replace("'", "\\'");
-        cleanMessage = message.Replace("\\", "\\\\");
+        string cleanMessage = message.Replace("\\", "\\\\");
+        cleanMessage = cleanMessage.Replace("'", "\\'");
         string script = "<script language='javascript' type='text/javascript'>alert('" + cleanMessage + "');</script>";
         Page page = HttpContext.Current.CurrentHandler as Page;
 
