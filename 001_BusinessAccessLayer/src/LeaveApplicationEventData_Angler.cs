@@ -374,7 +374,7 @@ public class LeaveApplicationEventData_Angler
         }
         catch
         {
-            return dsDate;
+            throw;
         }
     }
 
@@ -471,6 +471,7 @@ public class LeaveApplicationEventData_Angler
         }
         catch (Exception)
         {
+            throw;
         }
         return ds_RemainingNumberOfLeaves;
     }
@@ -550,7 +551,7 @@ public class LeaveApplicationEventData_Angler
         }
         catch
         {
-            return dsDate;
+            throw;
         }
     }
 
