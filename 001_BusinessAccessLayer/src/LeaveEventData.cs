@@ -617,7 +617,7 @@ using System.Data.Common;
             }
             catch
             {
-                iOutputInfo=0;
+                throw;
             }
             return iOutputInfo;
             
