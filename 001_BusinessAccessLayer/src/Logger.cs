@@ -26,11 +26,13 @@ public class Logger
         try
         {
             // Create a file to write to.
-            StreamWriter sw = File.CreateText(fileName);
-            // Write a string to the file.
-            sw.Write(str);
-            sw.Flush();
-            sw.Close();
+            using (StreamWriter sw = File.CreateText(fileName))
+            {
+                // Write a string to the file.
+                sw.Write(str);
+                sw.Flush();
+                sw.Close();
+            }
         }
         catch (Exception ex)
         {
