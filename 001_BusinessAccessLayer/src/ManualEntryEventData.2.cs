@@ -254,7 +254,9 @@ public DataSet GetOndutyConversation(long ODApplicationId)
         {
             System.Data.Common.DbCommand dbcmd = db_Con.GetStoredProcCommand("Proc_Ta_GetParentLevelidUsingEmpid", EmpAutoID);
             dbcmd.CommandTimeout = 0;
-            value = (int)db_Con.ExecuteScalar(dbcmd);
+            object result = db_Con.ExecuteScalar(dbcmd);
+            if (result != null && result != DBNull.Value)
+                value = (int)result;
         }
         catch (Exception ex)
         {
@@ -301,6 +303,7 @@ public DataSet GetOndutyConversation(long ODApplicationId)
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_ValidateOndutyForImport", EmpCode,shiftID,date);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
