@@ -275,6 +275,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckManualODEntry", EmpCode, ManualInDate, ManualInTime, ManualOutDate, ManualOutTime);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                     count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -296,6 +297,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckManualODEntryForODUpdate", OD_ID,EmpCode, FromDate, FromTime, ToDate, ToTime);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -335,6 +337,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckPermissionForManualEntry", EmpCode, ManualInDate, ManualInTime, ManualOutDate, ManualOutTime);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -359,6 +362,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckPermissionForManualEntry_OD", EmpCode, ManualInDate, ManualInTime, ManualOutDate, ManualOutTime);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -428,6 +432,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckManualEntryUpdate",MID, EmpCode, ManualInDate, ManualInTime, ManualOutDate, ManualOutTime);
+            count = 0;
             if (ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -448,6 +453,7 @@ public partial class ManualEntryEventData
         try
         {
             ds = db_Con.ExecuteDataSet("Proc_TA_CheckManualODEntryUpdate", MID, EmpCode, ManualInDate, ManualInTime, ManualOutDate, ManualOutTime);
+            count = 0;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 count = Convert.ToInt16(ds.Tables[0].Rows[0]["ManualEntry"]);
@@ -687,13 +693,18 @@ public partial class ManualEntryEventData
 
         public void UpdateShiftRequisitionApprovalgri(string ShiftRequisition_Id, string Status, string MonthDate, int Tag)
         {
+            htable.Clear();
             htable.Add("@ShiftRequisitionID", ShiftRequisition_Id);
             htable.Add("@Status", Status);
             htable.Add("@MonthDate", MonthDate);
             htable.Add("@Tag", Tag);
          
           
-            System.Data.Common.DbCommand dbcmd = db_Con.GetStoredProcCommand("Proc_TA_ShiftRequisitionApprovalUpdate", htable);
+            System.Data.Common.DbCommand dbcmd = db_Con.GetStoredProcCommand("Proc_TA_ShiftRequisitionApprovalUpdate");
+            foreach (DictionaryEntry entry in htable)
+            {
+                db_Con.AddInParameter(dbcmd, entry.Key.ToString(), entry.Value is int ? DbType.Int32 : DbType.String, entry.Value);
+            }
             try 
             {
                 db_Con.ExecuteNonQuery(dbcmd);
