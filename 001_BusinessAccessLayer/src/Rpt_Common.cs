@@ -54,6 +54,7 @@ public class Rpt_Common : GetReports
         }
         catch
         {
+            throw;
         }
         return strret;
     }
@@ -92,6 +93,7 @@ public class Rpt_Common : GetReports
         }
         catch
         {
+            throw;
         }
         return strret;
 
@@ -131,6 +133,7 @@ public class Rpt_Common : GetReports
         }
         catch
         {
+            throw;
         }
         return strret;
 
@@ -170,6 +173,7 @@ public class Rpt_Common : GetReports
         }
         catch
         {
+            throw;
         }
         return strret;
 
