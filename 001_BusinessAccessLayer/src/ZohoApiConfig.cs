@@ -204,6 +204,7 @@ public class ZohoApiConfigEventData
         {
             var http = ex.Response as HttpWebResponse;
             result.Error = http == null ? ex.Message : "HTTP " + (int)http.StatusCode;
+            if (ex.Response != null) ex.Response.Close();
             return result;
         }
         result.AccessToken = JsonString(raw, "access_token");
