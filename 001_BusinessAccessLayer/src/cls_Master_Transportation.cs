@@ -159,7 +159,7 @@ public class cls_Master_Transportation
     {
         try
         {
-            DbCommand dbCommand = DBCon.GetStoredProcCommand("Proc_TA_Transportation_Route_Delete", 'C', 0, RouteIds, auditEmpId);
+            DbCommand dbCommand = DBCon.GetStoredProcCommand("Proc_TA_Transportation_Route_Delete", "C", RouteIds, auditEmpId);
             dbCommand.CommandTimeout = 0;
             DBCon.ExecuteNonQuery(dbCommand);
 
