@@ -154,7 +154,7 @@ using System.Diagnostics;
         {
             string result = string.Empty;
             try
-            {      return result = (DBCon.ExecuteScalar("Proc_TA_getUserGroupName",new object[]{GroupId})).ToString();
+            {      return result = Convert.ToString(DBCon.ExecuteScalar("Proc_TA_getUserGroupName",new object[]{GroupId}));
 
              
             }
@@ -261,8 +261,9 @@ using System.Diagnostics;
 
                 strSourceConnectionString = Cryptography.GetDecryptedConnectionString();
 
-                SqlBulkCopy bulkCopy1
-                   = new SqlBulkCopy(strSourceConnectionString, SqlBulkCopyOptions.TableLock);
+                using (SqlBulkCopy bulkCopy1
+                   = new SqlBulkCopy(strSourceConnectionString, SqlBulkCopyOptions.TableLock))
+                {
 
                 bulkCopy1.DestinationTableName = "TA_Tbl_LevelRights";
                 bulkCopy1.ColumnMappings.Clear();
@@ -273,6 +274,7 @@ using System.Diagnostics;
                 stopWatch.Start();
                 bulkCopy1.WriteToServer(dtLevelRights);
                 stopWatch.Stop();
+                }
 
             }
             catch (Exception ex)
