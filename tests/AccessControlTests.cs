@@ -57,6 +57,14 @@ namespace Tests
         }
 
         [Fact]
+        public void AChoiceThatIsNoNumberWaitsForAKeyLikeAnUnknownNumber()
+        {
+            string output = ConsoleRun.Type(Program002, "x", o => true);
+            Assert.Contains("99. Quit", output);
+            Assert.DoesNotContain("Exception", output);
+        }
+
+        [Fact]
         public void AWrongSignInIsReported()
         {
             string dataFile = Path.Combine(Path.GetTempPath(), "accesscontrol-wrong-password.json");

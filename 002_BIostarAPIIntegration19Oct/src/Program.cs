@@ -35,10 +35,10 @@ namespace BIostarAPI_Integration19Oct
         {
             Console.WriteLine(" Enter the action to be performed     1. Login    2. Get User List    3. Get Particular User  4. Get Log  99. Quit");
 
-            // int.Parse throws FormatException on non-numeric input, and nothing here catches it,
-            // so the process ends. A number with no matching case, such as 5, passes through the
-            // switch and the program just waits for a key.
-            int menuchoice = int.Parse(Console.ReadLine());
+            // int.TryParse leaves 0 for non-numeric or empty input. That value, like a number with
+            // no matching case such as 5, passes through the switch and the program just waits
+            // for a key.
+            int.TryParse(Console.ReadLine(), out int menuchoice);
             // Choices 1 and 4 both run LoginTask, which also does the log pull. Choices 2 and 3
             // pass their own number to GetUserList, which treats 2 as the user list and any other
             // value as a single user.
