@@ -168,6 +168,8 @@ namespace RenvelioCollectRawConsole
                         String strDevSql = String.Empty;
                         string strSql_UpdateFlag = string.Empty;
                         string strPunchTypes = string.Empty;
+                        strSwipeDate = string.Empty;
+                        strSwipeTime = string.Empty;
                         if (Convert.ToString(dr[strColReaderNo]) != string.Empty && Convert.ToString(dr[strColCardNo]) != string.Empty && Convert.ToString(dr[strColDeviceParam]) != string.Empty)
                         {
                             // Get date and time using Datetime...
@@ -178,9 +180,9 @@ namespace RenvelioCollectRawConsole
                                     if (dr[strColDateTime] != DBNull.Value && Convert.ToString(dr[strColDateTime]) != string.Empty && Convert.ToString(dr[strColDateTime]) != "0")
                                     {
                                         dtmSwipeDateTime = DateTime.Parse(Convert.ToString(dr[strColDateTime]), CI);
+                                        strSwipeDate = dtmSwipeDateTime.ToShortDateString();
+                                        strSwipeTime = dtmSwipeDateTime.ToLongTimeString();
                                     }
-                                    strSwipeDate = dtmSwipeDateTime.ToShortDateString();
-                                    strSwipeTime = dtmSwipeDateTime.ToLongTimeString();
 
                                 }
 
@@ -334,7 +336,7 @@ namespace RenvelioCollectRawConsole
                 // If days > 0; i.e calculating hours when shift starttime is greater than endtime...
                 if (strSplitWords.Length > 1)
                 {
-                    TotalHours = Convert.ToInt32(strSplitWords[0]);
+                    TotalHours = tsDayHoursMins.Days;
                     TotalHours = TotalHours * 24;
                 }
                 TotalHours = TotalHours + tsDayHoursMins.Hours;
