@@ -189,14 +189,14 @@ namespace RenveLioDataProcessConsole
                             // CheckLeave turns the leave's date range and sessions into a label
                             // for this date. The code later compares that label with "Full Day",
                             // "First Session" and "Second Session".
-                            strLeaveDay = CheckLeave(Convert.ToDateTime(inDate), dtLeave.Rows[0]["Leave_FromDate"].ToString(),
-                            dtLeave.Rows[0]["Leave_ToDate"].ToString(), dtLeave.Rows[0]["Leave_SessionFrom"].ToString(),
-                            dtLeave.Rows[0]["Leave_SessionTo"].ToString());
+                            strLeaveDay = CheckLeave(Convert.ToDateTime(inDate), dtLeave.Rows[i]["Leave_FromDate"].ToString(),
+                            dtLeave.Rows[i]["Leave_ToDate"].ToString(), dtLeave.Rows[i]["Leave_SessionFrom"].ToString(),
+                            dtLeave.Rows[i]["Leave_SessionTo"].ToString());
 
                             // A category of "Leave" is resolved to the specific leave type through
                             // LeaveType_id. Any other non-empty category text is used directly as
                             // the attendance code.
-                            strLeaveType = GetLeaveCategory(dtLeave.Rows[0]["Type"].ToString());
+                            strLeaveType = GetLeaveCategory(dtLeave.Rows[i]["Type"].ToString());
                             if (strLeaveType != string.Empty && strLeaveType == "Leave")
                             {
                                 {
@@ -1081,9 +1081,11 @@ namespace RenveLioDataProcessConsole
                                 // The early-exit cut-off is the expected departure minus
                                 // grace-out: 18:00 with 00:10 grace gives 17:50.
                                 gracetimeout1 = Shiftandgraceouttime.Subtract(entrytime.TimeOfDay);
-                                // For an overnight shift the expected departure and its cut-off
-                                // move to the next day, to line up with the out punch.
-                                if (boolcheck)
+                                // For an overnight shift whose date was not already moved by a
+                                // closing time, or a 24-hour shift whose departure falls at or
+                                // before its start, the expected departure and its cut-off move to
+                                // the next day, to line up with the out punch.
+                                if ((boolcheck && strDate == Convert.ToDateTime(inDate).ToString("yyyy-MM-dd")) || (is24hrs && Shiftandgraceouttime <= date1stHalfEndTime))
                                 {
                                     gracetimeout1 = gracetimeout1.AddDays(1);
                                     Shiftandgraceouttime = Shiftandgraceouttime.AddDays(1);
@@ -1144,15 +1146,14 @@ namespace RenveLioDataProcessConsole
                                 }
                                 else if (dtPermissionDetail.Rows.Count > 0)
                                 {
-                                    // Without leave, a permission reduces the expected hours by
-                                    // No_Of_Hours, or by To − From when that column is empty or
-                                    // NULL; 08:00 minus 01:30 leaves 06:30.
+                                    // Without leave, No_Of_Hours was already taken off the
+                                    // expected hours at the start; when that column is empty or
+                                    // NULL, To − From comes off here: 08:00 minus 01:30 leaves 06:30.
                                     if (dtPermissionDetail.Rows[0]["No_Of_Hours"] != DBNull.Value)
                                     {
                                         if (dtPermissionDetail.Rows[0]["No_Of_Hours"].ToString() != string.Empty)
                                         {
-                                            DateTime dtnoOfHrs1 = Convert.ToDateTime(dtPermissionDetail.Rows[0]["No_Of_Hours"].ToString());
-                                            TimeSpan Workinghrs = shftWorkingHrs.Subtract(dtnoOfHrs1);
+                                            TimeSpan Workinghrs = shftWorkingHrs.TimeOfDay;
                                             shftWorkingHrs = Convert.ToDateTime(Workinghrs.ToString());
 
                                             workingHrs = GetTotalHours(Workinghrs);
@@ -1888,7 +1889,7 @@ namespace RenveLioDataProcessConsole
                         // WorkHrs gets the shift hours for a scheduled shift and NULL otherwise.
                         if (Shiftid > 0)
                         {
-                            str3 = str3 + ",WorkHrs = '" + shftWorkingHrs.ToString("hh:mm") + "'";
+                            str3 = str3 + ",WorkHrs = '" + shftWorkingHrs.ToString("HH:mm") + "'";
                         }
                         else
                         {
