@@ -49,6 +49,7 @@ namespace Tests
             Assert.Throws<IndexOutOfRangeException>(() => Call("ConvertHoursMinsToMinutes", "0730"));
             Assert.Equal("26:05", Call("GetTotalHours", new TimeSpan(1, 2, 5, 0)));
             Assert.Equal("09:45", Call("GetTotalHours", new TimeSpan(9, 45, 30)));
+            Assert.Equal("09:45", Call("GetTotalHours", new TimeSpan(0, 9, 45, 30, 500)));
         }
 
         [Fact]

@@ -35,12 +35,11 @@ namespace RenveLioDataProcessConsole
                 // gives "1.02:05:00", then 24 + 2 = 26 hours and the result "26:05".
                 strSplitTotalHrsMins = tsDayHoursMins.ToString().Split(charDot);
                 int intHours = 0;
-                // A span with fractional seconds and no days also contains a dot, so the first
-                // part is "hh:mm:ss"; Convert.ToInt32 throws on it, and the catch returns an empty
-                // string.
+                // A span with fractional seconds and no days also contains a dot, so the days
+                // are taken from the span itself.
                 if (strSplitTotalHrsMins.Length > 1)
                 {
-                    intHours = Convert.ToInt32(strSplitTotalHrsMins[0]);
+                    intHours = tsDayHoursMins.Days;
                     intHours = intHours * 24;
                 }
                 intHours += tsDayHoursMins.Hours;
@@ -405,10 +404,10 @@ namespace RenveLioDataProcessConsole
             catch (Exception exPhysicalWorkHours)
             {
                 WriteErrorToEventLog("DataProcess", "function : CalculatePhysicalWorkHours; SwipeCardNo : " + inSwipeCardNo + "; Date : " + Date + "; Error : " + exPhysicalWorkHours.Message);
+                throw exPhysicalWorkHours;
             }
 
-            // Runs even when the punch query failed, so a failed query still yields the on-duty
-            // minutes alone.
+            // Runs only after the punch query succeeded; a failed query is rethrown above.
             double OnDutyMinutes = CalculateOnDutyWorkHours(inSwipeCardNo, Date);
 
             strPhysicalWorkHrs = ConvertMinutesToHoursMins(TotalWorkHours + OnDutyMinutes);
@@ -418,8 +417,7 @@ namespace RenveLioDataProcessConsole
 
         /// <summary>
         /// Sums, in minutes, each gap that starts at an "In Duty" out-punch on one row and ends at
-        /// an "Out Duty" in-punch on the next row; failures are logged and whatever was summed so
-        /// far is returned.
+        /// an "Out Duty" in-punch on the next row; failures are logged and rethrown.
         /// </summary>
         public double CalculateOnDutyWorkHours(string inSwipeCardNo, string Date)
         {
@@ -484,6 +482,7 @@ namespace RenveLioDataProcessConsole
             catch (Exception exOnDutyHours)
             {
                 WriteErrorToEventLog("DataProcess", "function : CalculateOnDutyWorkHours; SwipeCardNo : " + inSwipeCardNo + "; Date : " + Date + "; Error : " + exOnDutyHours.Message);
+                throw exOnDutyHours;
             }
 
             return dblOTTotalMins;
@@ -779,8 +778,12 @@ namespace RenveLioDataProcessConsole
                         GetCompanyId(intParentId);
                     }
                 }
+                else
+                {
+                    gintCompanyId = 0;
+                }
 
-                // With no row for the level, the field keeps whatever an earlier call left in it.
+                // With no row for the level, the field is set to 0.
                 return gintCompanyId;
             }
 
