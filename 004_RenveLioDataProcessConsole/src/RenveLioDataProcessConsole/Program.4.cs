@@ -224,6 +224,8 @@ namespace RenveLioDataProcessConsole
                 {
                     for (int i = 0; i < dtWeekOffChk.Rows.Count; i++)
                     {
+                        WeekOffDay = 0;
+                        WeekoffWeek = 0;
                         #region Find Weekoffday of month
                         if (dtWeekOffChk.Rows[i]["Addl_WeekOff_Day"] != DBNull.Value && dtWeekOffChk.Rows[i]["Addl_WeekOff_Day"].ToString() != string.Empty)
                         {
@@ -264,10 +266,10 @@ namespace RenveLioDataProcessConsole
                         if (WeekoffWeek != 0 && WeekOffDay != 0)
                         {
                             // The text is built month first and read by DateTime.Parse under the
-                            // current culture settings, giving the first day of dtmDate's month at
+                            // invariant culture settings, giving the first day of dtmDate's month at
                             // midnight.
                             stTemp = dtmDate.Month + "/01/" + dtmDate.Year;
-                            FirstDayofMonth = DateTime.Parse(stTemp);
+                            FirstDayofMonth = DateTime.Parse(stTemp, System.Globalization.CultureInfo.InvariantCulture);
                             WeekDayName = FirstDayofMonth.DayOfWeek.ToString();
                             int getMonthfirstdayVal = GetWeekDay(WeekDayName);
                             // Counts the days from the 1st to the first occurrence of the target
