@@ -1026,9 +1026,7 @@ namespace RenveLioDataProcessConsole
                                 else if (dtPermissionEndtime.Rows.Count > 0)
                                 {
                                     // Permission hours are taken off the required hours. When
-                                    // No_Of_Hours is empty, the from-to span is used. In that
-                                    // case, if the permission covers the shift end, the same span
-                                    // also comes off worked minutes.
+                                    // No_Of_Hours is empty, the from-to span is used.
                                     if (dtPermissionEndtime.Rows[0]["No_Of_Hours"] != DBNull.Value && Convert.ToString(dtPermissionEndtime.Rows[0]["No_Of_Hours"]) != string.Empty)
                                     {
                                         DateTime permissionHours = Convert.ToDateTime(Convert.ToString(dtPermissionEndtime.Rows[0]["No_Of_Hours"]));
@@ -1044,13 +1042,6 @@ namespace RenveLioDataProcessConsole
                                         TimeSpan remainingSpan = TotalWorkingHoursTobeCompleted.Subtract(Convert.ToDateTime(permissionSpan.ToString()));
                                         TotalWorkingHoursTobeCompleted = Convert.ToDateTime(remainingSpan.ToString());
                                         OutTimeForEarlyMins = GetTotalHours(remainingSpan);
-                                        if (dtmShiftEnd >= dtmPermissionFromDateTime && dtmShiftEnd <= dtmPermissionToDateTime)
-                                        {
-                                            // Worked minutes were already capped at the permission
-                                            // start for this case, so this subtraction reduces the
-                                            // same stretch again.
-                                            dblWorkedMins -= dtmPermissionToDateTime.Subtract(dtmPermissionFromDateTime).TotalMinutes;
-                                        }
                                     }
                                 }
 
@@ -1230,9 +1221,8 @@ namespace RenveLioDataProcessConsole
 
                         if (IsHoliday != "Y")
                         {
-                            // This repeats the eligibility test. datatable_Days must hold at least
-                            // one row here; otherwise the index throws and the outer handler logs
-                            // it.
+                            // This repeats the eligibility test. Without an overtime settings row,
+                            // the defined-hours rule is skipped.
                             if ((inOT_Eligible == "True" || InCompoffEligible == "True") && dblWorkingDayOverTime != 0)
                             {
                                 if (IntShiftId != -1)
@@ -1242,7 +1232,7 @@ namespace RenveLioDataProcessConsole
                                     // after removing whichever before- or after-shift stretch the
                                     // level does not count. When the level allows neither stretch,
                                     // NormOT is 0.
-                                    if (Convert.ToString(datatable_Days.Rows[0]["DefinedWorkhrs"]) == "True")
+                                    if (datatable_Days.Rows.Count > 0 && Convert.ToString(datatable_Days.Rows[0]["DefinedWorkhrs"]) == "True")
                                     {
                                         if (workedTimeSpan.TotalMinutes < TotalWorkingHoursTobeCompleted.TimeOfDay.TotalMinutes)
                                         {
@@ -1445,10 +1435,9 @@ namespace RenveLioDataProcessConsole
                             strUpdateQuery = strUpdateQuery + "YearSettingId = '" + IntYearSettingId + "',";
                             strUpdateQuery = strUpdateQuery + " Indate='" + InDate + "' , Outdate='" + OutDate + "',";
                             strUpdateQuery = strUpdateQuery + " Inpunch='" + InPunchType + "' , Outpunch='" + OutPunchType + "',";
-                            // Permission columns are written only when more than one permission
-                            // row exists, and even then only the first row's values are used. A
-                            // single permission writes zero.
-                            if (dtPermissionEndtime.Rows.Count > 1)
+                            // Permission columns are written when a permission row exists, and
+                            // only the first row's values are used.
+                            if (dtPermissionEndtime.Rows.Count > 0)
                             {
                                 DateTime permissionTo = Convert.ToDateTime(Convert.ToString(dtPermissionEndtime.Rows[0]["Permission_ToTime"]));
                                 DateTime permissionFrom = Convert.ToDateTime(Convert.ToString(dtPermissionEndtime.Rows[0]["Permission_FromTime"]));
@@ -1995,6 +1984,7 @@ namespace RenveLioDataProcessConsole
                     // With no punches at all, the order of checks sets priority: holiday, then no
                     // shift, then additional weekly off, then leave, then absence.
                     TotalDays = 1;
+                    dtPermission = new DataTable();
                     String strShiftStartTime = string.Empty;
                     String strShiftEndTime = string.Empty;
                     // Shift times are read only so they can be written back to the record; no
@@ -2200,9 +2190,9 @@ namespace RenveLioDataProcessConsole
                         strUpdateQuery += ",BreakHrsInMins = '0'";
                         strUpdateQuery += ",LunchHrsInMins = '0'";
                         strUpdateQuery = strUpdateQuery + ",YearSettingId = '" + IntYearSettingId + "'";
-                        // As in the other paths, permission columns are filled only when there are
-                        // two or more permission rows.
-                        if (dtPermission.Rows.Count > 1)
+                        // As in the other paths, permission columns are filled when a permission
+                        // row exists.
+                        if (dtPermission.Rows.Count > 0)
                         {
                             DateTime permissionTo = Convert.ToDateTime(Convert.ToString(dtPermission.Rows[0]["Permission_ToTime"]));
                             DateTime permissionFrom = Convert.ToDateTime(Convert.ToString(dtPermission.Rows[0]["Permission_FromTime"]));
