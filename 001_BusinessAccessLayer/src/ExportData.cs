@@ -37,7 +37,8 @@ public class ExportData
         try
         {
          
-            SqlBulkCopy bulkCopyCusomFields = new SqlBulkCopy(strDecryptedString,SqlBulkCopyOptions.TableLock);
+            using (SqlBulkCopy bulkCopyCusomFields = new SqlBulkCopy(strDecryptedString,SqlBulkCopyOptions.TableLock))
+            {
             bulkCopyCusomFields.DestinationTableName = "TA_ExportData_FieldData";
             bulkCopyCusomFields.ColumnMappings.Clear();
             foreach (DataColumn dtCol in dtCustomFieldData.Columns)
@@ -48,6 +49,7 @@ public class ExportData
             stopWatch3.Start();
             bulkCopyCusomFields.WriteToServer(dtCustomFieldData);
             stopWatch3.Stop();
+            }
         }
         catch (Exception ex)
         {
