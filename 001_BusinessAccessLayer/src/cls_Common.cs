@@ -31,19 +31,21 @@ public class cls_Common
     public void SendMail(MailMessage mail)
     {
         DataRow drMail = objDataAccess.ExecuteDataSet("Proc_TA_GetMailConfiguration").Tables[0].Rows[0];
-        SmtpClient smtp = new SmtpClient(Convert.ToString(drMail["SMTPClientHost"]), Convert.ToInt32(drMail["SMTPPort"]));
-        smtp.EnableSsl = Convert.ToString(drMail["SSLEnable"]).ToLower() == "true";
-        if (Convert.ToString(drMail["MailAuthentication"]).ToLower() == "true")
+        using (SmtpClient smtp = new SmtpClient(Convert.ToString(drMail["SMTPClientHost"]), Convert.ToInt32(drMail["SMTPPort"])))
         {
-            string strPassword = Cryptographys.Cryptography.Decrypt(Convert.ToString(drMail["MailAuthenticatePassword"]), "<MAIL_PASSWORD_KEY>");
-            smtp.Credentials = new NetworkCredential(Convert.ToString(drMail["MailAuthenticateUser"]), strPassword);
+            smtp.EnableSsl = Convert.ToString(drMail["SSLEnable"]).ToLower() == "true";
+            if (Convert.ToString(drMail["MailAuthentication"]).ToLower() == "true")
+            {
+                string strPassword = Cryptographys.Cryptography.Decrypt(Convert.ToString(drMail["MailAuthenticatePassword"]), "<MAIL_PASSWORD_KEY>");
+                smtp.Credentials = new NetworkCredential(Convert.ToString(drMail["MailAuthenticateUser"]), strPassword);
+            }
+            else
+            {
+                smtp.UseDefaultCredentials = true;
+            }
+            mail.IsBodyHtml = true;
+            smtp.Send(mail);
         }
-        else
-        {
-            smtp.UseDefaultCredentials = true;
-        }
-        mail.IsBodyHtml = true;
-        smtp.Send(mail);
     }
 
     public void UpdateRowsCountAllTables()
