@@ -1251,8 +1251,8 @@ namespace RenveLioDataProcessConsole
                                             {
                                                 extraTime = workedTime - requiredTime;
                                                 HrsExtra = GetTotalHours(extraTime);
-                                                dblExtraHoursMins = Convert.ToDouble(extraTime.TotalMinutes);
-                                                dblExtraMins = Convert.ToDouble(extraTime.TotalMinutes);
+                                                dblExtraHoursMins = extraTime.TotalMinutes;
+                                                dblExtraMins = extraTime.TotalMinutes;
                                             }
                                             String afterShiftTime = Convert.ToString(datatable_Days.Rows[0]["AfterShiftTime"]);
                                             String beforeShiftTime = Convert.ToString(datatable_Days.Rows[0]["BeforeShiftTime"]);
@@ -1325,8 +1325,8 @@ namespace RenveLioDataProcessConsole
                                     {
                                         extraTime = workedTime - requiredTime;
                                         HrsExtra = GetTotalHours(extraTime);
-                                        dblExtraHoursMins = Convert.ToDouble(extraTime.TotalMinutes);
-                                        dblExtraMins = Convert.ToDouble(extraTime.TotalMinutes);
+                                        dblExtraHoursMins = extraTime.TotalMinutes;
+                                        dblExtraMins = extraTime.TotalMinutes;
                                     }
                                 }
                                 else
@@ -1334,8 +1334,8 @@ namespace RenveLioDataProcessConsole
                                     workedTime = DateTime.Parse(HrsWork).TimeOfDay;
                                     extraTime = workedTime - requiredTime;
                                     HrsExtra = GetTotalHours(extraTime);
-                                    dblExtraHoursMins = Convert.ToDouble(extraTime.TotalMinutes);
-                                    dblExtraMins = Convert.ToDouble(extraTime.TotalMinutes);
+                                    dblExtraHoursMins = extraTime.TotalMinutes;
+                                    dblExtraMins = extraTime.TotalMinutes;
                                 }
                             }
                         }
@@ -1344,8 +1344,8 @@ namespace RenveLioDataProcessConsole
                             workedTime = DateTime.Parse(HrsWork).TimeOfDay;
                             extraTime = workedTime;
                             HrsExtra = GetTotalHours(extraTime);
-                            dblExtraHoursMins = Convert.ToDouble(extraTime.TotalMinutes);
-                            dblExtraMins = Convert.ToDouble(extraTime.TotalMinutes);
+                            dblExtraHoursMins = extraTime.TotalMinutes;
+                            dblExtraMins = extraTime.TotalMinutes;
                         }
 
                         // Total overtime adds the holiday, weekly-off and working-day parts; on
