@@ -517,23 +517,21 @@ namespace RenveLioDataProcessConsole
                     if (strInTime != string.Empty && strOutTime != string.Empty)
                     {
                         bool boolcheck = false;
-                        DateTime date1stHalfEndTime = new DateTime();
+                        DateTime dateShftStartTime = new DateTime();
                         DateTime dateShftEndTime = new DateTime();
 
-                        // date1stHalfEndTime is built from the shift start time on the processing
-                        // date, not from a first-half end. Later steps use it as the shift start.
-                        string str1stHalfEndTime = strDate + " " + strShiftStartTime;
-                        date1stHalfEndTime = DateTime.Parse(str1stHalfEndTime);
+                        string strStartTime = strDate + " " + strShiftStartTime;
+                        dateShftStartTime = DateTime.Parse(strStartTime);
                         string strEndTime = strDate + " " + strShiftEndTime;
                         dateShftEndTime = DateTime.Parse(strEndTime);
 
-                        string str1sthalftime = date1stHalfEndTime.ToString("hh:mm:ss tt");
+                        string strshftstarttime = dateShftStartTime.ToString("hh:mm:ss tt");
                         string strshftendtime = dateShftEndTime.ToString("hh:mm:ss tt");
                         // In the "hh:mm:ss tt" form the AM/PM designator follows the first nine
                         // characters. A shift starting 10:00 PM and ending 06:00 AM reads PM then
                         // AM, so its end moves to the next day and boolcheck marks the shift as
                         // overnight.
-                        string strShiftTimeSub = str1sthalftime.Substring(9, 2);
+                        string strShiftTimeSub = strshftstarttime.Substring(9, 2);
                         string strShiftTimeSub1 = strshftendtime.Substring(9, 2);
 
                         if (strShiftTimeSub == "PM" && strShiftTimeSub1 == "AM")
@@ -766,7 +764,7 @@ namespace RenveLioDataProcessConsole
                                             }
                                             else
                                             {
-                                                if (date1stHalfEndTime >= dtPermissionStartTime && date1stHalfEndTime <= dtPermissionEndTime)
+                                                if (dateShftStartTime >= dtPermissionStartTime && dateShftStartTime <= dtPermissionEndTime)
                                                 {
                                                     LeaveInTime = dtPermissionDetail.Rows[0]["Permission_ToTime"].ToString();
 
@@ -867,23 +865,23 @@ namespace RenveLioDataProcessConsole
                                     {
                                         strTempquery = "SELECT T.ClosingTime,T.ShiftId FROM TA_Tbl_TemWeekday T ";
                                         strTempquery += " inner join Ta_Tbl_Temporary_WeeklyOff_Levels TL on T.TempWeekday_Id = TL.TempWeekday_Id WHERE " +
-                                           "(T.TempWeekday_FromDate between '" + date1stHalfEndTime.ToString("yyyy-MM-dd") + "' and '" + dateShftEndTime.ToString("yyyy-MM-dd") +
+                                           "(T.TempWeekday_FromDate between '" + dateShftStartTime.ToString("yyyy-MM-dd") + "' and '" + dateShftEndTime.ToString("yyyy-MM-dd") +
                                            "')";
-                                        strTempquery += " AND T.IsDeleted = 0 AND TL.LevelId=" + long.Parse(inLevelId) + " AND '" + date1stHalfEndTime.ToString("yyyy-MM-dd") + "' " +
+                                        strTempquery += " AND T.IsDeleted = 0 AND TL.LevelId=" + long.Parse(inLevelId) + " AND '" + dateShftStartTime.ToString("yyyy-MM-dd") + "' " +
                                         " Between  T.TempWeekday_FromDate And T.TempWeekday_ToDate ";
                                     }
                                     else if (is24hrs)
                                     {
                                         strTempquery = "SELECT T.ClosingTime,T.ShiftId FROM TA_Tbl_TemWeekday T ";
                                         strTempquery += " inner join Ta_Tbl_Temporary_WeeklyOff_Levels TL on T.TempWeekday_Id = TL.TempWeekday_Id WHERE " +
-                                           "(T.TempWeekday_FromDate = '" + date1stHalfEndTime.ToString("yyyy-MM-dd") + "')";
+                                           "(T.TempWeekday_FromDate = '" + dateShftStartTime.ToString("yyyy-MM-dd") + "')";
                                         strTempquery += " AND T.IsDeleted = 0 AND TL.LevelId=" + long.Parse(inLevelId);
                                     }
                                     else
                                     {
                                         strTempquery = "SELECT T.ClosingTime,T.ShiftId FROM TA_Tbl_TemWeekday T inner join Ta_Tbl_Temporary_WeeklyOff_Levels " +
-                                        "TL on T.TempWeekday_Id = TL.TempWeekday_Id WHERE (T.TempWeekday_FromDate <= '" + date1stHalfEndTime.ToString("yyyy-MM-dd") +
-                                       "' and T.TempWeekday_ToDate >= '" + date1stHalfEndTime.ToString("yyyy-MM-dd") + "') AND T.IsDeleted = 0 AND TL.LevelId=" + long.Parse(inLevelId) + " ";
+                                        "TL on T.TempWeekday_Id = TL.TempWeekday_Id WHERE (T.TempWeekday_FromDate <= '" + dateShftStartTime.ToString("yyyy-MM-dd") +
+                                       "' and T.TempWeekday_ToDate >= '" + dateShftStartTime.ToString("yyyy-MM-dd") + "') AND T.IsDeleted = 0 AND TL.LevelId=" + long.Parse(inLevelId) + " ";
                                     }
 
                                     // Every matching entry is examined in turn, so a later
@@ -952,7 +950,7 @@ namespace RenveLioDataProcessConsole
                                                     // A closing time outside the shift's start-to-end
                                                     // window is ignored by clearing stringTimeNew, which
                                                     // leaves the expected departure unchanged.
-                                                    if (date1stHalfEndTime <= DateTime.Parse(str2addday) && dateShftEndTime >= DateTime.Parse(str2addday))
+                                                    if (dateShftStartTime <= DateTime.Parse(str2addday) && dateShftEndTime >= DateTime.Parse(str2addday))
                                                     {
 
                                                     }
@@ -1085,7 +1083,7 @@ namespace RenveLioDataProcessConsole
                                 // closing time, or a 24-hour shift whose departure falls at or
                                 // before its start, the expected departure and its cut-off move to
                                 // the next day, to line up with the out punch.
-                                if ((boolcheck && strDate == Convert.ToDateTime(inDate).ToString("yyyy-MM-dd")) || (is24hrs && Shiftandgraceouttime <= date1stHalfEndTime))
+                                if ((boolcheck && strDate == Convert.ToDateTime(inDate).ToString("yyyy-MM-dd")) || (is24hrs && Shiftandgraceouttime <= dateShftStartTime))
                                 {
                                     gracetimeout1 = gracetimeout1.AddDays(1);
                                     Shiftandgraceouttime = Shiftandgraceouttime.AddDays(1);
@@ -1542,7 +1540,7 @@ namespace RenveLioDataProcessConsole
                             if (Shiftid > 0)
                             {
 
-                                updateProcessedData = updateProcessedData + "Shift_StartTime = '" + DateTime.Parse(str1sthalftime).ToString("hh:mm tt") + @"',"
+                                updateProcessedData = updateProcessedData + "Shift_StartTime = '" + DateTime.Parse(strshftstarttime).ToString("hh:mm tt") + @"',"
                                         + "Shift_EndTime = '" + DateTime.Parse(strshftendtime).ToString("hh:mm tt") + @"',";
                                 string Wkhrs = string.Empty;
                                 string Wkmins = string.Empty;
@@ -1568,7 +1566,7 @@ namespace RenveLioDataProcessConsole
                             {
                                 // Weekly-off path: shift times are still written, but WorkHrs is
                                 // NULL.
-                                updateProcessedData = updateProcessedData + "Shift_StartTime = '" + DateTime.Parse(str1sthalftime).ToString("hh:mm tt") + "'," + "Shift_EndTime = '" + DateTime.Parse(strshftendtime).ToString("hh:mm tt") + "'," + "WorkHrs = NULL";
+                                updateProcessedData = updateProcessedData + "Shift_StartTime = '" + DateTime.Parse(strshftstarttime).ToString("hh:mm tt") + "'," + "Shift_EndTime = '" + DateTime.Parse(strshftendtime).ToString("hh:mm tt") + "'," + "WorkHrs = NULL";
 
                             }
 
@@ -1687,15 +1685,15 @@ namespace RenveLioDataProcessConsole
                         if (Shiftid != -1 && Shiftid != 0 && OT_Only != "Y")
                         {
 
-                            DateTime date1stHalfEndTime = new DateTime();
+                            DateTime dateShftStartTime = new DateTime();
                             DateTime dateShftEndTime = new DateTime();
 
-                            string str1stHalfEndTime = strDate + " " + strShiftStartTime;
-                            date1stHalfEndTime = DateTime.Parse(str1stHalfEndTime);
+                            string strStartTime = strDate + " " + strShiftStartTime;
+                            dateShftStartTime = DateTime.Parse(strStartTime);
                             string strEndTime = strDate + " " + strShiftEndTime;
                             dateShftEndTime = DateTime.Parse(strEndTime);
 
-                            StartTime = date1stHalfEndTime.ToString("hh:mm:ss tt");
+                            StartTime = dateShftStartTime.ToString("hh:mm:ss tt");
                             EndTime = dateShftEndTime.ToString("hh:mm:ss tt");
                             string strShiftTimeSub = StartTime.Substring(9, 2);
                             string strShiftTimeSub1 = EndTime.Substring(9, 2);
