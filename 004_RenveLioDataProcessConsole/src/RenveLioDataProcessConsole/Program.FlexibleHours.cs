@@ -1061,12 +1061,12 @@ namespace RenveLioDataProcessConsole
                                 TimeSpan shiftEndTime = new TimeSpan();
                                 entrytime = DateTime.Parse(DayFractionOT);
                                 OutTime1 = entrytime.TimeOfDay;
-                                DateTime gracetimeout1 = new DateTime();
+                                DateTime EarlyOutCutOff = new DateTime();
 
                                 // Holds the expected departure on the current strDate without any
                                 // grace; grace-out is subtracted separately to get the early-exit
                                 // cut-off.
-                                DateTime Shiftandgraceouttime = DateTime.Parse(strDate + " " + OutTime1.ToString());
+                                DateTime ExpectedOutTime = DateTime.Parse(strDate + " " + OutTime1.ToString());
                                 if (dt_WorkingHours.Rows[0]["Shift_GraceOutTime"] != DBNull.Value && dt_WorkingHours.Rows[0]["Shift_GraceOutTime"].ToString() != string.Empty)
                                 {
                                     strGraceOut = dt_WorkingHours.Rows[0]["Shift_GraceOutTime"].ToString();
@@ -1078,15 +1078,15 @@ namespace RenveLioDataProcessConsole
 
                                 // The early-exit cut-off is the expected departure minus
                                 // grace-out: 18:00 with 00:10 grace gives 17:50.
-                                gracetimeout1 = Shiftandgraceouttime.Subtract(entrytime.TimeOfDay);
+                                EarlyOutCutOff = ExpectedOutTime.Subtract(entrytime.TimeOfDay);
                                 // For an overnight shift whose date was not already moved by a
                                 // closing time, or a 24-hour shift whose departure falls at or
                                 // before its start, the expected departure and its cut-off move to
                                 // the next day, to line up with the out punch.
-                                if ((boolcheck && strDate == Convert.ToDateTime(inDate).ToString("yyyy-MM-dd")) || (is24hrs && Shiftandgraceouttime <= dateShftStartTime))
+                                if ((boolcheck && strDate == Convert.ToDateTime(inDate).ToString("yyyy-MM-dd")) || (is24hrs && ExpectedOutTime <= dateShftStartTime))
                                 {
-                                    gracetimeout1 = gracetimeout1.AddDays(1);
-                                    Shiftandgraceouttime = Shiftandgraceouttime.AddDays(1);
+                                    EarlyOutCutOff = EarlyOutCutOff.AddDays(1);
+                                    ExpectedOutTime = ExpectedOutTime.AddDays(1);
                                 }
                                 // Early exit is counted only when enabled, not on a holiday or
                                 // full-day leave, and only for an out punch before the cut-off. It
@@ -1097,10 +1097,10 @@ namespace RenveLioDataProcessConsole
                                 {
                                     if (OT_Only != "Y" && strLeaveDay != "Full Day")
                                     {
-                                        if (Outdate < gracetimeout1)
+                                        if (Outdate < EarlyOutCutOff)
                                         {
                                             TimeSpan EarlyMins = new TimeSpan();
-                                            EarlyMins = Shiftandgraceouttime.Subtract(Outdate);
+                                            EarlyMins = ExpectedOutTime.Subtract(Outdate);
                                             EarlyOutMins = double.Parse(EarlyMins.TotalMinutes.ToString());
 
                                             strEarlyOut = GetTotalHours(EarlyMins);
@@ -1187,15 +1187,15 @@ namespace RenveLioDataProcessConsole
                                 // Late exit is any time past the expected departure, with no
                                 // grace: a departure of 18:00 and an out at 18:45 give 45 minutes.
                                 // It is not counted on holidays.
-                                if (Outdate > Shiftandgraceouttime)
+                                if (Outdate > ExpectedOutTime)
                                 {
-                                    TimeSpan EarlyMins = new TimeSpan();
+                                    TimeSpan LateMins = new TimeSpan();
 
                                     if (OT_Only != "Y")
                                     {
-                                        EarlyMins = Outdate.Subtract(Shiftandgraceouttime);
-                                        LateExitMins = double.Parse(EarlyMins.TotalMinutes.ToString());
-                                        strLateExitHours = GetTotalHours(EarlyMins);
+                                        LateMins = Outdate.Subtract(ExpectedOutTime);
+                                        LateExitMins = double.Parse(LateMins.TotalMinutes.ToString());
+                                        strLateExitHours = GetTotalHours(LateMins);
                                     }
 
                                 }
@@ -1275,11 +1275,11 @@ namespace RenveLioDataProcessConsole
                                                 {
                                                     if (OT_Only != "Y")
                                                     {
-                                                        if (Outdate > Shiftandgraceouttime)
+                                                        if (Outdate > ExpectedOutTime)
                                                         {
-                                                            TimeSpan EarlyMins = new TimeSpan();
-                                                            EarlyMins = Outdate.Subtract(Shiftandgraceouttime);
-                                                            double Lamins1 = double.Parse(EarlyMins.TotalMinutes.ToString());
+                                                            TimeSpan LateMins = new TimeSpan();
+                                                            LateMins = Outdate.Subtract(ExpectedOutTime);
+                                                            double Lamins1 = double.Parse(LateMins.TotalMinutes.ToString());
                                                             dOTMins -= Lamins1;
                                                         }
                                                     }
