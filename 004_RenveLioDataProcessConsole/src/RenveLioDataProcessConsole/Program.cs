@@ -30,7 +30,7 @@ namespace RenveLioDataProcessConsole
                 DateTime firstHalfEndTime = new DateTime();
                 DateTime secondHalfStartTime = new DateTime();
                 DataTable datatable_Days = new DataTable();
-                string EarlyOut = string.Empty;
+                string EffectiveStartTime = string.Empty;
                 string ExtraHrs_OutTime = string.Empty;
                 String ClosingTimeTemporaryday = string.Empty;
                 String TemporaryShiftId = string.Empty;
@@ -683,7 +683,7 @@ namespace RenveLioDataProcessConsole
                             }
                             else if (IntShiftId > 0)
                             {
-                                EarlyOut = string.Empty;
+                                EffectiveStartTime = string.Empty;
                                 // A half-day leave moves the reference points. With a
                                 // first-session leave, the day starts at the second-half start.
                                 // With a second-session leave, the day ends at the first-half end.
@@ -695,11 +695,9 @@ namespace RenveLioDataProcessConsole
                                         TotalDays = 0.5;
                                         TemporaryShiftId = strLeaveCategory == "Leave" ? strLeaveType : strLeaveCategory;
                                         ForenoonStatus = TemporaryShiftId;
-                                        // Despite its name, EarlyOut here holds the effective
-                                        // start time used for the late-in check and the
-                                        // early-entry flag. It does not hold an early-out
-                                        // duration.
-                                        EarlyOut = datShiftDetails.Rows[0]["Shift_SecondHalf_StartTime"].ToString();
+                                        // The effective start time is used for the late-in
+                                        // check and the early-entry flag.
+                                        EffectiveStartTime = datShiftDetails.Rows[0]["Shift_SecondHalf_StartTime"].ToString();
                                     }
                                     else if (strLeaveDay == "Second Session")
                                     {
@@ -714,33 +712,33 @@ namespace RenveLioDataProcessConsole
                                 // first-half end or at the second break start moves the start
                                 // forward. A permission covering the shift start moves it to the
                                 // permission end.
-                                if (EarlyOut == string.Empty)
+                                if (EffectiveStartTime == string.Empty)
                                 {
                                     if (dtPermissionEndtime.Rows.Count > 0)
                                     {
                                         String permissionToShort = DateTime.Parse(Convert.ToString(dtPermissionEndtime.Rows[0]["Permission_ToTime"])).ToShortTimeString();
                                         if (permissionToShort == DateTime.Parse(Convert.ToString(datShiftDetails.Rows[0]["Shift_FirstHalf_EndTime"])).ToShortTimeString())
                                         {
-                                            EarlyOut = Convert.ToString(datShiftDetails.Rows[0]["Shift_SecondHalf_StartTime"]);
+                                            EffectiveStartTime = Convert.ToString(datShiftDetails.Rows[0]["Shift_SecondHalf_StartTime"]);
                                         }
                                         else if (permissionToShort == DateTime.Parse(BreakStartTime2).ToShortTimeString())
                                         {
-                                            EarlyOut = BreakEndTime2;
+                                            EffectiveStartTime = BreakEndTime2;
                                         }
                                         else if (dtmShiftStart >= dtmPermissionFromDateTime && dtmShiftStart <= dtmPermissionToDateTime)
                                         {
-                                            EarlyOut = Convert.ToString(dtPermissionEndtime.Rows[0]["Permission_ToTime"]);
+                                            EffectiveStartTime = Convert.ToString(dtPermissionEndtime.Rows[0]["Permission_ToTime"]);
                                         }
                                     }
                                 }
                                 // Without leave or a matching permission, the effective start is
                                 // the shift start.
-                                if (EarlyOut == string.Empty)
+                                if (EffectiveStartTime == string.Empty)
                                 {
-                                    EarlyOut = ShiftStartTime;
+                                    EffectiveStartTime = ShiftStartTime;
                                 }
 
-                                TimeSpan shiftStartSpan = DateTime.Parse(EarlyOut).TimeOfDay;
+                                TimeSpan shiftStartSpan = DateTime.Parse(EffectiveStartTime).TimeOfDay;
                                 // The grace limit is the effective start plus the grace-in time of
                                 // day. For example, a start of 09:00 with grace 00:10 gives a
                                 // limit of 09:10. An in-punch at 09:15 records 15 late minutes,
@@ -906,7 +904,7 @@ namespace RenveLioDataProcessConsole
                                         else if (DateTime.Parse(strClosingDateTime) >= DateTime.Parse(strClockDate + " " + BreakStartTime1) && DateTime.Parse(strClosingDateTime) <= DateTime.Parse(strClockDate + " " + BreakEndTime1))
                                         {
                                             ClosingTimeTemporaryday = BreakStartTime1;
-                                            TimeSpan workedBeforeBreak = Convert.ToDateTime(ClosingTimeTemporaryday).Subtract(Convert.ToDateTime(EarlyOut));
+                                            TimeSpan workedBeforeBreak = Convert.ToDateTime(ClosingTimeTemporaryday).Subtract(Convert.ToDateTime(EffectiveStartTime));
                                             TimeSpan remainingSpan = TotalWorkingHoursTobeCompleted.Subtract(Convert.ToDateTime(workedBeforeBreak.ToString()));
                                             OutTimeForEarlyMins = GetTotalHours(remainingSpan);
                                             isFirstHalfWorkingHoursCompleted = true;
@@ -1537,7 +1535,7 @@ namespace RenveLioDataProcessConsole
                                 // Early entry is judged against the effective start, which may be
                                 // the second-half start or a permission end, not only the shift
                                 // start.
-                                if (InTime != "" && DateTime.Parse(EarlyOut) > DateTime.Parse(InTime))
+                                if (InTime != "" && DateTime.Parse(EffectiveStartTime) > DateTime.Parse(InTime))
                                 {
                                     strUpdateQuery += ",EarlyEntry = 1";
                                     strUpdateQuery = strUpdateQuery + ",EarlyInmins = " + EarlyInMins;
