@@ -254,7 +254,7 @@ public class ImportData
             DataTable dbSchema = objConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
             foreach (DataRow schemaRow in dbSchema.Rows)
             {
-                SheetName = Convert.ToString(dbSchema.Rows[0]["Table_Name"]);
+                SheetName = Convert.ToString(schemaRow["Table_Name"]);
                 OleDbDataAdapter objAdapter1 = new OleDbDataAdapter("select * from [" + SheetName + "]", objConn);
                 
                 dt = new DataTable(schemaRow["TABLE_NAME"].ToString());
