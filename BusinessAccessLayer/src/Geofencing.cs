@@ -169,7 +169,7 @@ public class Geofencing
     public DataSet GetFencingName(Hashtable htable)
     {
         DataSet loginIdPassword = new DataSet();
-        return dbCon.ExecuteDataSet("Proc_TA_InsertandUpdateGeofencting", htable);
+        return new DataAccessLayer.DataAccess().GetStoredProcCommand("Proc_TA_InsertandUpdateGeofencting", htable);
     }
 
     /// <summary>
