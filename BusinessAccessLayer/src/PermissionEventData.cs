@@ -306,7 +306,7 @@ using Cryptographys;
             try
             {
                 DbCommand cmd = DBCon.GetStoredProcCommand("Proc_TA_UpdatePermissionApplication",
-                Permission_Id, PermissionType_id, PermissionDate, Permission_FromTime, Permission_EndTime, Reason, auEmpId, NumberOfHours, strStatus, EmployeeID);
+                Permission_Id, PermissionType_id, PermissionDate, Permission_FromTime, Permission_EndTime, Reason, auEmpId, strStatus, null, NumberOfHours);
                 cmd.CommandTimeout = 0;
                 ds = DBCon.ExecuteDataSet(cmd);
             }
