@@ -118,6 +118,7 @@ public partial class GetReports
             db_Con.AddInParameter(dbCommond, "@DataLoading", DbType.Int16, DataLoading);
             db_Con.AddInParameter(dbCommond, "@EmpAutoID", DbType.Int32, EmpAutoID);
             db_Con.AddInParameter(dbCommond, "@FromDashboard", DbType.Int32, FromDashboard);
+            db_Con.AddInParameter(dbCommond, "@ContractorID", DbType.Int32, ContractorID);
             
             db_Con.LoadDataSet(dbCommond, ds, "Table");
         }
