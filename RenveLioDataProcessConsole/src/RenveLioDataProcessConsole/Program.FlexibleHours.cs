@@ -487,11 +487,11 @@ namespace RenveLioDataProcessConsole
                         }
                     }
 
-                    TimeSpan diffTime = new TimeSpan();
+                    TimeSpan diffTime = TimeSpan.MaxValue;
                     TimeSpan minTime = new TimeSpan();
                     // Window bounds as durations: a Shift_MinTimeOT of "00:30" gives 30 minutes
                     // and a Shift_MaxTimeOT of "02:00" gives 120. A "00:00" value leaves the bound
-                    // at zero.
+                    // at zero for the minimum and sets no maximum.
                     if (strMinTimeorOT != "00:00")
                     {
                         entrytime = DateTime.Parse(strMinTimeorOT);

@@ -498,7 +498,7 @@ namespace RenveLioDataProcessConsole
                         TimeSpan OTSpan = new TimeSpan();
                         TimeSpan excludedAfterShiftSpan = new TimeSpan();
                         TimeSpan excludedBeforeShiftSpan = new TimeSpan();
-                        TimeSpan MaxOTSpan = new TimeSpan();
+                        TimeSpan MaxOTSpan = TimeSpan.MaxValue;
                         TimeSpan MinOTSpan = new TimeSpan();
                         String OTFlag = "N";
                         Double OTMins = 0;
@@ -1134,9 +1134,8 @@ namespace RenveLioDataProcessConsole
                                         }
                                         // Overtime is kept only when it reaches the minimum. Above
                                         // the maximum, it is capped unless the person is eligible
-                                        // for both overtime and comp-off. A max of "00:00" gives a
-                                        // zero cap, so only exactly zero overtime falls in the
-                                        // first range.
+                                        // for both overtime and comp-off. A max of "00:00" sets
+                                        // no cap.
                                         if (MinOTSpan <= OTSpan && OTSpan <= MaxOTSpan)
                                         {
                                             OTMins = double.Parse(OTSpan.TotalMinutes.ToString());
